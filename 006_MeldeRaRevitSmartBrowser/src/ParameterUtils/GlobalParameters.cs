@@ -1,0 +1,8 @@
+using Autodesk.Revit.DB;
+
+namespace MeldeRa.Revit.SmartBrowser.ParameterUtils
+{
+    public class GlobalParameters
+    {
+    }
+}
