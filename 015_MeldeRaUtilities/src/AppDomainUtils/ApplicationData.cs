@@ -264,15 +264,7 @@ namespace MeldeRa.Utilities.AppDomainUtils
 
             if(!Directory.Exists(FullPath))
             {
-                string[] folders = FileName.Split('\\');
-
-                string folder = Folder;
-                for (int i = 0 ; i <= (folders.Length - 1) ; i++)
-                {
-                    folder = (folder + ("\\" + folders[i]));
-                    if(!Directory.Exists(folder))
-                        Directory.CreateDirectory(folder);
-                }
+                Directory.CreateDirectory(Folder);
             }
 
             FullPath += @"\";
@@ -817,9 +809,18 @@ namespace MeldeRa.Utilities.AppDomainUtils
             application.ControlledApplication.SetLibraryPaths(paths);
         }
 
+        /// <summary>
+        /// Removes the entry SetLibraryPaths stores for displayName, only when it holds libraryPath.
+        /// </summary>
         public static void RemoveLibraryPath(Autodesk.Revit.UI.UIControlledApplication application , string displayName , string libraryPath)
         {
-
+            System.Collections.Generic.IDictionary<string , string> paths = application.ControlledApplication.GetLibraryPaths();
+            string name = "T4B " + displayName;
+            if (paths.TryGetValue(name , out string path) && path.Equals(libraryPath))
+            {
+                paths.Remove(name);
+                application.ControlledApplication.SetLibraryPaths(paths);
+            }
         }
 
         /// <summary>

@@ -1,0 +1,6 @@
+namespace MeldeRa.ElementExtentions.StorageClasses.CNC.DataClasses
+{
+    public enum CncCommand
+    {
+    }
+}

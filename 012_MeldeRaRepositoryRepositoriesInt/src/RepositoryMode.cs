@@ -1,0 +1,6 @@
+namespace MeldeRa.Repository.Repositories.Interfaces
+{
+    public enum RepositoryMode
+    {
+    }
+}
