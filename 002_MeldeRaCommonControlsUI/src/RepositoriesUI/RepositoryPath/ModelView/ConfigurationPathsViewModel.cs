@@ -49,7 +49,7 @@ namespace MeldeRa.CommonControls.UI.RepositoriesUI.RepositoryPath.ModelView
         private DTO.ConfigPaths _paths = new DTO.ConfigPaths();
         public ConfigurationPathsViewModel()
         { 
-            var dockSettingsProvider = _dockSettingsProvider = DTO.ConfigPaths.ConstructRepository(AppDomainUtils.ApplicationData.GetFileName("TemplateProjectPathSettingsNew.xml"));
+            var dockSettingsProvider = _dockSettingsProvider = DTO.ConfigPaths.ConstructRepository(AppDomainUtils.ApplicationData.GetFileName("TemplateProjectPathSettingsNew.xml", false));
             _paths = dockSettingsProvider.Load();
             ConfigNew = new Persistance.ConfigurationPathConfigVMNew(_paths);
             Init();
