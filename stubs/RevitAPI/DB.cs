@@ -66,6 +66,14 @@ namespace Autodesk.Revit.DB
         public string UniqueId { get; set; }
         public Category Category { get; set; }
         public Document Document { get; set; }
+        public ElementId GroupId { get; set; } = ElementId.InvalidElementId;
+
+        /// <summary>
+        /// What get_Geometry gives, whatever the options.
+        /// </summary>
+        public List<GeometryObject> GeometryObjects { get; } = new List<GeometryObject>();
+
+        public GeometryElement get_Geometry(Options options) => new GeometryElement(GeometryObjects);
 
         public Parameter get_Parameter(BuiltInParameter parameterId)
         {
@@ -127,6 +135,27 @@ namespace Autodesk.Revit.DB
     }
 
     public class Family : Element
+    {
+    }
+
+    public class FamilyInstance : Element
+    {
+        public Autodesk.Revit.DB.Mechanical.Space Space { get; set; }
+    }
+
+    public class View : Element
+    {
+    }
+
+    public class ModelCurve : Element
+    {
+        public Curve GeometryCurve { get; set; }
+    }
+}
+
+namespace Autodesk.Revit.DB.Mechanical
+{
+    public class Space : Element
     {
     }
 }

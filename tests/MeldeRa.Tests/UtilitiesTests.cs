@@ -16,12 +16,12 @@ namespace MeldeRa.Tests
     /// Each test gets its own product folder under the application-data folder, through the
     /// app-domain settings, and removes it afterwards.
     /// </summary>
-    public class UtilitiesTests : IDisposable
+    public abstract class AppDataTests : IDisposable
     {
-        private readonly string _product = "MeldeRaTests" + Guid.NewGuid().ToString("N");
-        private readonly string _appData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+        protected readonly string _product = "MeldeRaTests" + Guid.NewGuid().ToString("N");
+        protected readonly string _appData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 
-        public UtilitiesTests()
+        protected AppDataTests()
         {
             foreach (var key in new[] { "ApplicationData_SubProductB41CLT", "ApplicationData_SubProductB41StaticFolder", "ApplicationData_SubProductB41_HACK" })
                 AppDomain.CurrentDomain.SetData(key, null);
@@ -34,8 +34,11 @@ namespace MeldeRa.Tests
                 Directory.Delete(Path.Combine(_appData, _product), true);
         }
 
-        private string SubFolder => Path.Combine(_appData, _product, "Sub");
+        protected string SubFolder => Path.Combine(_appData, _product, "Sub");
+    }
 
+    public class UtilitiesTests : AppDataTests
+    {
         [Fact]
         public void ConfigAppDomain_keeps_the_settings_of_InitAppDomain()
         {

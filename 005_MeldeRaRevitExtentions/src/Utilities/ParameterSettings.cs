@@ -1,0 +1,10 @@
+namespace MeldeRa.Revit.Extentions.Utilities
+{
+    public enum ActionStatus
+    {
+    }
+
+    public class SharedParametersSettings
+    {
+    }
+}
