@@ -91,6 +91,11 @@ namespace Autodesk.Revit.DB
         public List<Element> Elements { get; } = new List<Element>();
 
         /// <summary>
+        /// The family of a family document.
+        /// </summary>
+        public Family OwnerFamily { get; set; }
+
+        /// <summary>
         /// Puts the element in this document with the next id and, when it has none, a new UniqueId.
         /// </summary>
         public T Add<T>(T element) where T : Element
@@ -135,6 +140,10 @@ namespace Autodesk.Revit.DB
     }
 
     public class Family : Element
+    {
+    }
+
+    public class FamilyManager
     {
     }
 

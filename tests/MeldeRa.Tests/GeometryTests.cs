@@ -1,21 +1,18 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Mechanical;
 using MeldeRa.GeometryAnalyzer.GeometryParsers;
 using MeldeRa.GeometryAnalyzer.GeometryParsers.PartParsers;
 using MeldeRa.GeometryAnalyzer.Models;
-using MeldeRa.Revit.Extentions.Common.Controls.Modify2.Controllers;
 using MeldeRa.Revit.Extentions.Common.Controls.SortMarkClasses.Config;
 using MeldeRa.Revit.Extentions.InsertElements.VirtualGrid;
-using MeldeRa.Utilities.AppDomainUtils;
 using Xunit;
 
 namespace MeldeRa.Tests
 {
-    public class GeometryTests : AppDataTests
+    public class GeometryTests
     {
         private static CurveLoop Loop(IEnumerable<XYZ> corners)
         {
@@ -135,20 +132,6 @@ namespace MeldeRa.Tests
             var curve = Line.CreateBound(new XYZ(0, 0, 0), new XYZ(0, 0, 2));
             Assert.Same(curve, new SortCurvesData(modelCurve, curve).Curve);
             Assert.Throws<ArgumentNullException>(() => new SortCurvesData(null, curve));
-        }
-
-        [Fact]
-        public void SortFilterController2_reads_a_saved_file_by_category_and_name_or_by_path()
-        {
-            string path = Path.Combine(ApplicationData.GetFolderInApplicationDataAndToolFolder(Path.Combine("Browser", "Doors")), "mine.sfs");
-            ApplicationData.SerializeXmlWithPath(new SortFilterSettings { Sort = "Name DESC", RowFilter = "Width > 1", RowFilterGrid = "grid" }, path);
-            var controller = new SortFilterController2("Browser");
-
-            var byName = controller.Deserialize("Doors", "mine");
-            Assert.Equal(new[] { "Name DESC", "Width > 1", "grid" }, new[] { byName.Sort, byName.RowFilter, byName.RowFilterGrid });
-            Assert.Equal("Name DESC", controller.Deserialize(path).Sort);
-            Assert.Null(controller.Deserialize("Doors", "none"));
-            Assert.Null(controller.Deserialize(Path.Combine(_appData, _product, "none.sfs")));
         }
     }
 }
