@@ -15,6 +15,10 @@ namespace Ac.Mui
     /// </summary>
     public static class Localization
     {
+        /// <summary>
+        /// The string of the code in the assembly's resources, or defaultValue. This stand-in has
+        /// no satellite resources: culture and the two flags are taken for the callers' signature.
+        /// </summary>
         public static string GetString(Assembly assembly, string mlCode, string defaultValue, CultureInfo culture, bool unused1, bool unused2)
         {
             foreach (string name in assembly.GetManifestResourceNames())
