@@ -12,12 +12,17 @@ namespace MeldeRa.GeometryAnalyzer.Analyzers
     {
         public static List<Curve> GetOuterLoopsFromFace(Face face)
         {
-            return face.GetEdgesAsCurveLoops().OrderByDescending(loop => loop.GetExactLength()).First().ToList();
+            return LoopsOuterFirst(face).First().ToList();
         }
 
         public static List<CurveLoop> GetInnerLoopsFromFace(Face face)
         {
-            return face.GetEdgesAsCurveLoops().OrderByDescending(loop => loop.GetExactLength()).Skip(1).ToList();
+            return LoopsOuterFirst(face).Skip(1).ToList();
+        }
+
+        private static IEnumerable<CurveLoop> LoopsOuterFirst(Face face)
+        {
+            return face.GetEdgesAsCurveLoops().OrderByDescending(loop => loop.GetExactLength());
         }
     }
 }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Mechanical;
+using MeldeRa.ElementUtils;
 
 namespace MeldeRa.Revit.Extentions.InsertElements.VirtualGrid.Grouping
 {
@@ -13,7 +14,7 @@ namespace MeldeRa.Revit.Extentions.InsertElements.VirtualGrid.Grouping
         /// </summary>
         public static List<FamilyInstance> GetGroupElementsVG(Space space, string groupID)
         {
-            return new FilteredElementCollector(space.Document).OfClass(typeof(FamilyInstance)).ToElements()
+            return CollectorUtils.GetElementsOfCategoryClass(space.Document, typeof(FamilyInstance))
                 .OfType<FamilyInstance>()
                 .Where(instance => instance.Space?.Id == space.Id && instance.GroupId.ToString() == groupID)
                 .ToList();
