@@ -129,6 +129,9 @@ namespace MeldeRa.Tests
             File.WriteAllText(path, "x");
 
             Assert.True(File.Exists(Path.Combine(folder, "a.xml")));
+            string other = Path.Combine(SubFolder, "other");
+            File.WriteAllText(ApplicationData.GetFileNameInFolder("Exports\\b.xml", other, ApplicationData.FileExistsAction.None), "x");
+            Assert.True(File.Exists(Path.Combine(other, "Exports", "b.xml")));
         }
 
         [Fact]

@@ -264,7 +264,16 @@ namespace MeldeRa.Utilities.AppDomainUtils
 
             if(!Directory.Exists(FullPath))
             {
-                Directory.CreateDirectory(Folder);
+                string[] folders = FileName.Split('\\');
+
+                string folder = Folder;
+                Directory.CreateDirectory(folder);
+                for (int i = 0 ; i < (folders.Length - 1) ; i++)
+                {
+                    folder = (folder + ("\\" + folders[i]));
+                    if(!Directory.Exists(folder))
+                        Directory.CreateDirectory(folder);
+                }
             }
 
             FullPath += @"\";
@@ -675,7 +684,7 @@ namespace MeldeRa.Utilities.AppDomainUtils
 
         /// <summary>
         /// Deserializes a xml object from path: Application Data/productFolderName/subProductFolderName/sFileName
-        /// If File not exist or deserialization Exception return null.
+        /// If File not exist, or with catchExceptions on a deserialization Exception, return null.
         /// </summary>
         public static object DeserializeXml(Type oSerializationClass , string sFileName, bool catchExceptions)
         {
@@ -689,7 +698,7 @@ namespace MeldeRa.Utilities.AppDomainUtils
                 }
                 return null;
             }
-            catch (Exception ex)
+            catch (Exception ex) when (catchExceptions)
             {
                 return null;
             }
@@ -718,19 +727,19 @@ namespace MeldeRa.Utilities.AppDomainUtils
         }
 
         /// <summary>
-        /// The new name goes through GetFileName with Delete, which removes an existing target so
-        /// File.Copy, which does not overwrite, can succeed. Copying comes before deleting, so the
-        /// old file is removed only once the copy exists. All errors are swallowed, and if the
-        /// delete fails both files remain.
+        /// File.Copy overwrites an existing target, so the target is replaced only once the old
+        /// file has been copied. Copying comes before deleting, so the old file is removed only
+        /// once the copy exists. All errors are swallowed, and if the delete fails both files
+        /// remain.
         /// </summary>
         public static void RenameFile(string pathOld , string pathNew)
         {
             try
             {
                 string oldFullName = ApplicationData.GetFileName(pathOld , false);
-                string newFullName = ApplicationData.GetFileName(pathNew , true);
+                string newFullName = ApplicationData.GetFileName(pathNew , false);
 
-                File.Copy(oldFullName , newFullName);
+                File.Copy(oldFullName , newFullName , true);
                 File.Delete(oldFullName);
             }
             catch{}
@@ -764,15 +773,15 @@ namespace MeldeRa.Utilities.AppDomainUtils
 
         /// <summary>
         /// Returns the new path, or an empty string if the copy fails, so callers must check for an
-        /// empty result. An existing destination file is deleted first.
+        /// empty result. An existing destination file is replaced only once the copy succeeds.
         /// </summary>
         public static string CopyFile2IsolatedStorage(string sourceFullFileName , string destinationFileName)
         {
-            string destinationFullPath = ApplicationData.GetFileName(destinationFileName , true);
+            string destinationFullPath = ApplicationData.GetFileName(destinationFileName , false);
 
             try
             {
-                File.Copy(sourceFullFileName , destinationFullPath);
+                File.Copy(sourceFullFileName , destinationFullPath , true);
                 return destinationFullPath;
             }
             catch { }
