@@ -62,10 +62,11 @@ namespace MeldeRa.GeometryAnalyzer.GeometryParsers
                 }
                 catch
                 {
+                    // A face whose loops can't be read matches no opening, so it counts as outside.
+                    list.Add(face);
                 }
 
-                // Runs after the try, so every face is tagged with the element, including faces
-                // that were skipped.
+                // Runs after the try, so every face is tagged with the element.
                 face.Element = element;
             }
 
