@@ -7,7 +7,7 @@ namespace MeldeRa.CommonControls.UI.RepositoriesUI.RepositoryPath.ModelView
     {
         public string Browse(string previousPath)
         {
-            var fbd = new FolderBrowserDialog();
+            using var fbd = new FolderBrowserDialog();
             // A blank previous path leaves the dialog at its default start folder.
             if (!string.IsNullOrWhiteSpace(previousPath))
             {

@@ -10,7 +10,7 @@ namespace MeldeRa.CommonControls.UI.RepositoriesUI.RepositoryPath.ModelView
         {
             try
             {
-                var dialog = new OpenFileDialog()
+                using var dialog = new OpenFileDialog()
                 {
                     Filter = @"Revit files |*.rvt"
                 };
