@@ -15,14 +15,14 @@ namespace MeldeRa.Revit.SmartBrowser.ModifyManager
             // settings applied without a refresh.
             try
             {
-                var deserilazation = Deserialize(categoryName, serializationName);
+                var settings = Deserialize(categoryName, serializationName);
 
                 // A null result leaves the browser's sort, filters and data unchanged.
-                if (deserilazation != null)
+                if (settings != null)
                 {
-                    bidBrowser.Sort = deserilazation.Sort;
-                    bidBrowser.RowFilter = deserilazation.RowFilter;
-                    bidBrowser.RowFilterGrid = deserilazation.RowFilterGrid;
+                    bidBrowser.Sort = settings.Sort;
+                    bidBrowser.RowFilter = settings.RowFilter;
+                    bidBrowser.RowFilterGrid = settings.RowFilterGrid;
 
                     // Runs only after all three settings are assigned, so the refresh sees the
                     // restored values.
@@ -39,14 +39,14 @@ namespace MeldeRa.Revit.SmartBrowser.ModifyManager
         {
             try
             {
-                var srz = Deserialize(sfsPath);
+                var settings = Deserialize(sfsPath);
 
                 // Same null rule and refresh order as the overload above.
-                if (srz != null)
+                if (settings != null)
                 {
-                    bidBrowser.Sort = srz.Sort;
-                    bidBrowser.RowFilter = srz.RowFilter;
-                    bidBrowser.RowFilterGrid = srz.RowFilterGrid;
+                    bidBrowser.Sort = settings.Sort;
+                    bidBrowser.RowFilter = settings.RowFilter;
+                    bidBrowser.RowFilterGrid = settings.RowFilterGrid;
 
                     bidBrowser.CollectUiData();
                     bidBrowser.SetUiData();
