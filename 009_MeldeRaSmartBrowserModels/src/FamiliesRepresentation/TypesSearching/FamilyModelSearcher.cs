@@ -26,13 +26,13 @@ namespace MeldeRa.SmartBrowser.Models.FamiliesRepresentation.TypesSearching
         #region - [Constructors] -
 
         public FamilyModelSearcher(IManyFactory<object, oFamily> valuesGetter,
-                                   ISearchFilter<object> searchFilter, object searhCriteria)
+                                   ISearchFilter<object> searchFilter, object searchCriteria)
         {
             _valuesGetter = valuesGetter;
 
             _searchFilter = searchFilter;
 
-            _searchCriteria = searhCriteria;
+            _searchCriteria = searchCriteria;
         }
 
         #endregion
