@@ -289,7 +289,7 @@ namespace MeldeRa.CommonControls.UI.RepositoriesUI.RepositoryPath.ModelView
             {
                 // BrowseForFolder returns the previous path on cancel, while BrowseForRvtFile
                 // returns null. The null check keeps the old value in both cases.
-                var result = BrowseForFile(Config.PersonalPath);
+                var result = BrowseForItem(Config.PersonalPath);
 
                 if (result != null)
                 {
@@ -309,7 +309,7 @@ namespace MeldeRa.CommonControls.UI.RepositoriesUI.RepositoryPath.ModelView
         {
             try
             {
-                var result = BrowseForFile(Config.SharedPath);
+                var result = BrowseForItem(Config.SharedPath);
 
                 if (result != null)
                 {
@@ -326,7 +326,7 @@ namespace MeldeRa.CommonControls.UI.RepositoriesUI.RepositoryPath.ModelView
         {
             try
             {
-                var result = BrowseForFile(Config.SharedPath1);
+                var result = BrowseForItem(Config.SharedPath1);
 
                 if (result != null)
                 {
@@ -344,7 +344,7 @@ namespace MeldeRa.CommonControls.UI.RepositoriesUI.RepositoryPath.ModelView
         {
             try
             {
-                var result = BrowseForFile(Config.SharedPath2);
+                var result = BrowseForItem(Config.SharedPath2);
 
                 if (result != null)
                 {
@@ -361,7 +361,7 @@ namespace MeldeRa.CommonControls.UI.RepositoriesUI.RepositoryPath.ModelView
         {
             try
             {
-                var result = BrowseForFile(Config.SharedPath3);
+                var result = BrowseForItem(Config.SharedPath3);
 
                 if (result != null)
                 {
@@ -378,7 +378,7 @@ namespace MeldeRa.CommonControls.UI.RepositoriesUI.RepositoryPath.ModelView
         {
             try
             {
-                var result = BrowseForFile(Config.SharedPath4);
+                var result = BrowseForItem(Config.SharedPath4);
 
                 if (result != null)
                 {
@@ -395,7 +395,7 @@ namespace MeldeRa.CommonControls.UI.RepositoriesUI.RepositoryPath.ModelView
         {
             try
             {
-                var result = BrowseForFile(Config.SharedPath5);
+                var result = BrowseForItem(Config.SharedPath5);
 
                 if (result != null)
                 {
@@ -412,7 +412,7 @@ namespace MeldeRa.CommonControls.UI.RepositoriesUI.RepositoryPath.ModelView
         {
             try
             {
-                var result = BrowseForFile(Config.SharedPath6);
+                var result = BrowseForItem(Config.SharedPath6);
 
                 if (result != null)
                 {
@@ -427,10 +427,9 @@ namespace MeldeRa.CommonControls.UI.RepositoriesUI.RepositoryPath.ModelView
 
 
         /// <summary>
-        /// Despite its name, this delegates to whichever IBrowseForItem was injected, which may
-        /// pick a folder rather than a file.
+        /// Delegates to whichever IBrowseForItem was injected, which may pick a folder or a file.
         /// </summary>
-        private string BrowseForFile(string previousPath)
+        private string BrowseForItem(string previousPath)
         {
             return _browseForItem.Browse(previousPath);
         }
