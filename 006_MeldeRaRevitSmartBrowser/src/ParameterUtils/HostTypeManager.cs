@@ -22,8 +22,7 @@ namespace MeldeRa.Revit.SmartBrowser.ParameterUtils
         public static HostType GetFamilyHostType(Document oFamilyDocument, FamilyManager oFamilyManager, bool close = true)
         {
             // The result depends only on the owner family's hosting behaviour.
-            var oFamilyType = MeldeRa.ElementUtils.HostUtils.GetFamilyHostingBehavior(oFamilyDocument.OwnerFamily);
-            return GetFamilyHostType(oFamilyType);
+            return GetFamilyHostType(MeldeRa.ElementUtils.HostUtils.GetFamilyHostingBehavior(oFamilyDocument.OwnerFamily));
         }
 
         public static HostType GetFamilyHostType(FamilyHostingBehavior fbh)

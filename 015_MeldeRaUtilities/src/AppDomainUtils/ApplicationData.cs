@@ -87,9 +87,7 @@ namespace MeldeRa.Utilities.AppDomainUtils
 
             string productFolderName = AppDomainUtils.ConfigAppDomain.GetValue("ApplicationData_ProductB41", resourceProduct);
 
-            string subProductFolderName = toolName;
-
-            string subFolder = System.IO.Path.Combine(productFolderName, subProductFolderName);
+            string subFolder = System.IO.Path.Combine(productFolderName, toolName);
             string folderPath = System.IO.Path.Combine(ApplicationDataPath, subFolder);
             if (createIfNotExist && !InputOutputUtilities.DirectoryExists(folderPath))
             {
@@ -117,8 +115,7 @@ namespace MeldeRa.Utilities.AppDomainUtils
             string resourceProduct = Properties.Resources.ApplicationData_ProductB41;
             string productFolderName = AppDomainUtils.ConfigAppDomain.GetValue("ApplicationData_ProductB41", resourceProduct);
 
-            string subFolder = productFolderName;
-            return System.IO.Path.Combine(ApplicationDataPath , subFolder);
+            return System.IO.Path.Combine(ApplicationDataPath , productFolderName);
         }
 
         /// <summary>
@@ -330,8 +327,7 @@ namespace MeldeRa.Utilities.AppDomainUtils
         public static string GetToolNameFolderName()
         {
             string resourceProduct = Properties.Resources.ApplicationData_ProductB41;
-            string productFolderName = AppDomainUtils.ConfigAppDomain.GetValue("ApplicationData_ProductB41", resourceProduct);
-            return productFolderName;
+            return AppDomainUtils.ConfigAppDomain.GetValue("ApplicationData_ProductB41", resourceProduct);
         }
 
         /// <summary>

@@ -13,7 +13,7 @@ namespace MeldeRa.CommonControls.UI.RepositoriesUI.RepositoryManager.Views
         {
             // The styles object is created before InitializeComponent, so its construction runs
             // before the XAML loads; the instance itself is not kept.
-            var styles = new WpfStylesSHack();
+            new WpfStylesSHack();
             InitializeComponent();
         }
     }

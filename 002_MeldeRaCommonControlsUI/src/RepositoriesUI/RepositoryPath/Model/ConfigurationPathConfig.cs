@@ -1,7 +1,6 @@
 using System.IO;
 using MeldeRa.Repository.Data.Factory.Interfaces;
 using MeldeRa.Repository.Data.Xml.Implemantations;
-using MeldeRa.Repository.Data.Xml.Interfaces;
 using MeldeRa.Repository.Repositories.Implementations;
 using MeldeRa.Repository.Repositories.Interfaces;
 using MeldeRa.Utilities;
@@ -225,9 +224,7 @@ namespace MeldeRa.CommonControls.UI.RepositoriesUI.RepositoryPath.Model
         /// </summary>
         public static IRepository<ConfigurationPathConfig> ConstructRepository(string configPath, IFactory<ConfigurationPathConfig> defaultSettingsProvider)
         {
-            IXmlReader<ConfigurationPathConfig> xmlReader = new XmlFullReader<ConfigurationPathConfig>(configPath);
-            var provider = new XmlFileRepository<ConfigurationPathConfig>(configPath, xmlReader, defaultSettingsProvider);
-            return provider;
+            return new XmlFileRepository<ConfigurationPathConfig>(configPath, new XmlFullReader<ConfigurationPathConfig>(configPath), defaultSettingsProvider);
         }
     }
 

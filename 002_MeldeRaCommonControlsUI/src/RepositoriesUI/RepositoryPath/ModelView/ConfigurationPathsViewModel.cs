@@ -49,8 +49,8 @@ namespace MeldeRa.CommonControls.UI.RepositoriesUI.RepositoryPath.ModelView
         private DTO.ConfigPaths _paths = new DTO.ConfigPaths();
         public ConfigurationPathsViewModel()
         { 
-            var dockSettingsProvider = _dockSettingsProvider = DTO.ConfigPaths.ConstructRepository(AppDomainUtils.ApplicationData.GetFileName("TemplateProjectPathSettingsNew.xml", false));
-            _paths = dockSettingsProvider.Load();
+            _dockSettingsProvider = DTO.ConfigPaths.ConstructRepository(AppDomainUtils.ApplicationData.GetFileName("TemplateProjectPathSettingsNew.xml", false));
+            _paths = _dockSettingsProvider.Load();
             ConfigNew = new Persistance.ConfigurationPathConfigVMNew(_paths);
             Init();
         }
