@@ -16,7 +16,7 @@ namespace MeldeRa.Utilities.AppDomainUtils
         /// </summary>
         public static string GetComponentLibaryPathToMetricOrImperial()
         {
-            return AppDomainUtils.ConfigAppDomain.GetValue("PelreLiaRevitBidExtentionsB41.LibraryPathFull" , "").ToString();
+            return AppDomainUtils.ConfigAppDomain.GetValue("PelreLiaRevitBidExtentionsB41.LibraryPathFull" , "");
         }
 
         public static void SetComponentLibaryPath(string path)
@@ -30,7 +30,7 @@ namespace MeldeRa.Utilities.AppDomainUtils
 
         public static string GetComponentLibaryPath()
         {
-            return AppDomainUtils.ConfigAppDomain.GetValue("PelreLiaRevitBidExtentionsB41.LibraryPath" , "").ToString();
+            return AppDomainUtils.ConfigAppDomain.GetValue("PelreLiaRevitBidExtentionsB41.LibraryPath" , "");
         }
 
         public static void SetComponentLibaryPathDomain(string path)
@@ -46,7 +46,7 @@ namespace MeldeRa.Utilities.AppDomainUtils
         {
             try
             {
-                return AppDomainUtils.ConfigAppDomain.GetValue("MeldeRa.Domain.LibraryPath" , "").ToString();
+                return AppDomainUtils.ConfigAppDomain.GetValue("MeldeRa.Domain.LibraryPath" , "");
             }
             catch { }
             return "";
@@ -56,7 +56,7 @@ namespace MeldeRa.Utilities.AppDomainUtils
         {
             try
             {
-                return AppDomainUtils.ConfigAppDomain.GetValue("Ac.Domain.DataFolderPath" , "").ToString();
+                return AppDomainUtils.ConfigAppDomain.GetValue("Ac.Domain.DataFolderPath" , "");
             }
             catch { }
             return "";
@@ -176,7 +176,7 @@ namespace MeldeRa.Utilities.AppDomainUtils
 
         public static string GetComponentDisplayName()
         {
-            return GetValue("PelreLiaRevitBidExtentionsB41.ComponentDisplayName" , "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsB41.ComponentDisplayName" , "");
         }
 
         public static void SetActiveFunction(string value)
@@ -186,7 +186,7 @@ namespace MeldeRa.Utilities.AppDomainUtils
 
         public static string GetActiveFunction()
         {
-            return GetValue("PelreLiaRevitBidExtentionsB41.ActiveFunction" , "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsB41.ActiveFunction" , "");
         }
 
         /// <summary>
@@ -194,7 +194,7 @@ namespace MeldeRa.Utilities.AppDomainUtils
         /// </summary>
         public static string GetComponentName()
         {
-            return GetValue("PelreLiaRevitBidExtentionsB41.ComponentName" , "tools4revit").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsB41.ComponentName" , "tools4revit");
         }
 
         public static void SetDisplayVersion(string displayVersion)
@@ -204,7 +204,7 @@ namespace MeldeRa.Utilities.AppDomainUtils
 
         public static string GetDisplayVersion()
         {
-            return GetValue("PelreLiaRevitBidExtentionsB41.DisplayVersion" , "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsB41.DisplayVersion" , "");
         }
 
         public static void SetComponentProgramDataForlder(string programDataForlder)
@@ -214,7 +214,7 @@ namespace MeldeRa.Utilities.AppDomainUtils
 
         public static string GetComponentProgramDataForlder()
         {
-            return GetValue("PelreLiaRevitBidExtentionsB41.ProgramDataForlder" , "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsB41.ProgramDataForlder" , "");
         }
 
         /// <summary>
